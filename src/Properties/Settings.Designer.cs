@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using System.Configuration;
+using System.Runtime.CompilerServices;
+
+namespace DeathPitScream.Properties;
+
+[CompilerGenerated]
+[GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.3.0.0")]
+internal sealed class Settings : ApplicationSettingsBase
+{
+    private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+    public Settings() { }
+
+    public static Settings Default => defaultInstance;
+}
