@@ -1,6 +1,5 @@
 // Does the host's part: starts the plug-in as the loader and Unity do, then calls it as the game does.
 using System;
-using System.Linq;
 using System.Reflection;
 using DeathPitScream;
 using UnityEngine;
@@ -9,7 +8,7 @@ RainWorld game = new();
 typeof(Plugin).GetMethod("OnEnable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new Plugin(), null);
 game.OnModsInit();
 game.OnModsInit();
-Console.WriteLine($"OnModsInit twice: pitscream registered {SoundID.values.Count(name => name == "pitscream")} time(s)");
+Console.WriteLine($"OnModsInit twice, sounds registered: {string.Join(", ", SoundID.values)}");
 
 Room room = new();
 Creature below = new(room, new Vector2(0f, -150f), 100f);

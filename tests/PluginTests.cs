@@ -95,7 +95,9 @@ public class PluginTests
     {
         Room arena = new Room { game = { IsArenaSession = true, GetArenaGameSession = new ArenaGameSession() } };
         Assert.True(Screams(At(-150f, arena)));
-        arena.game.GetArenaGameSession.chMeta = new MoreSlugcats.ChallengeMeta { oobProtect = true };
+        arena.game.GetArenaGameSession.chMeta = new MoreSlugcats.ChallengeMeta();
+        Assert.True(Screams(At(-150f, arena)));
+        arena.game.GetArenaGameSession.chMeta.oobProtect = true;
         Assert.False(Screams(At(-150f, arena)));
         Assert.True(Screams(new Player(arena, new Vector2(0f, -600f), 100f)));
     }
