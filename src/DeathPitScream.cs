@@ -47,21 +47,21 @@ namespace DeathPitScream
 
             // The pit line sits just above the lower edge of the room's allowed range, e.g. a
             // range of 100 gives a line at y = -99.
-            float num = -self.bodyChunks[0].restrictInRoomRange + 1f;
+            float pitLine = -self.bodyChunks[0].restrictInRoomRange + 1f;
             // A player at its default range has the line raised to at most -250 while
             // wall-climbing and -500 otherwise.
             if (self is Player && self.bodyChunks[0].restrictInRoomRange == self.bodyChunks[0].defaultRestrictInRoomRange)
             {
                 if ((self as Player).bodyMode == Player.BodyModeIndex.WallClimb)
                 {
-                    num = Mathf.Max(num, -250f);
+                    pitLine = Mathf.Max(pitLine, -250f);
                 }
                 else
                 {
-                    num = Mathf.Max(num, -500f);
+                    pitLine = Mathf.Max(pitLine, -500f);
                 }
             }
-            bool flag = self.bodyChunks[0].pos.y < num;
+            bool flag = self.bodyChunks[0].pos.y < pitLine;
             if (flag && self.room.water && !self.room.waterInverted)
             {
                 // Water at or above -10 counts as catching the fall, so no scream.
