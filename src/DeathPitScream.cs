@@ -61,28 +61,28 @@ namespace DeathPitScream
                     pitLine = Mathf.Max(pitLine, -500f);
                 }
             }
-            bool flag = self.bodyChunks[0].pos.y < pitLine;
-            if (flag && self.room.water && !self.room.waterInverted)
+            bool shouldScream = self.bodyChunks[0].pos.y < pitLine;
+            if (shouldScream && self.room.water && !self.room.waterInverted)
             {
                 // Water at or above -10 counts as catching the fall, so no scream.
                 bool flag2 = self.room.defaultWaterLevel >= -10 && self.room.water;
                 if (flag2)
                 {
-                    flag = false;
+                    shouldScream = false;
                 }
             }
             // Only a flyer that is awake and alive can recover, so stunned or dead flyers still
             // scream.
-            if (flag && self.Template.canFly && !self.Stunned && !self.dead)
+            if (shouldScream && self.Template.canFly && !self.Stunned && !self.dead)
             {
-                flag = false;
+                shouldScream = false;
             }
-            if (flag && !(self is Player) && self.room.game.IsArenaSession && self.room.game.GetArenaGameSession.chMeta != null && self.room.game.GetArenaGameSession.chMeta.oobProtect)
+            if (shouldScream && !(self is Player) && self.room.game.IsArenaSession && self.room.game.GetArenaGameSession.chMeta != null && self.room.game.GetArenaGameSession.chMeta.oobProtect)
             {
-                flag = false;
+                shouldScream = false;
             }
 
-            if (flag)
+            if (shouldScream)
             {
                 WrappedBool value;
                 // A creature that already screamed never passes this check again, so the sound
