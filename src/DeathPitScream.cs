@@ -65,8 +65,7 @@ namespace DeathPitScream
             if (shouldScream && self.room.water && !self.room.waterInverted)
             {
                 // Water at or above -10 counts as catching the fall, so no scream.
-                bool flag2 = self.room.defaultWaterLevel >= -10 && self.room.water;
-                if (flag2)
+                if (self.room.defaultWaterLevel >= -10 && self.room.water)
                 {
                     shouldScream = false;
                 }
